@@ -1,0 +1,6 @@
+using UnityEngine;
+/// <summary>
+/// Declares no members.
+/// </summary>
+public class CreateItem {
+}
