@@ -21,6 +21,7 @@ public class DialogueWindowData : MonoBehaviour {
     {
         if (Input.GetButtonDown("ActionButton"))
         {
+            Next();
         }
 
     }

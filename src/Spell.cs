@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class ItemSpell : ScriptableObject
+public class Spell : ScriptableObject
 {   
     [SerializeField]
     public SPELLTYPE type;

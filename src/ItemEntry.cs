@@ -1,0 +1,5 @@
+[System.Serializable]
+public class ItemEntry
+{
+    public string itemName;
+}

@@ -1,0 +1,1 @@
+public enum MULTISTATENPC { AGGROMELEE };

@@ -1,0 +1,1 @@
+public enum SPELLTYPE { FIRE, ICE, LIGHTNING };
