@@ -12,7 +12,7 @@ using UnityEngine.UI;
 public static class Scenes
 {
     public static MainMenuSelection menu;
-    public static List<Image> hpDigits = new List<Image>();
+    public static Image[] hpDigits;
     public static BarScript manaBar;
     public static Text gold, armor, attack, spell;
 
@@ -132,8 +132,8 @@ public static class Scenes
         {
             n.myNumbers = new Sprite[11];
             for (int i = 0; i < 11; i++) n.myNumbers[i] = new Sprite { name = i < 9 ? "" + (i + 1) : i == 9 ? "0" : "/" };
-            n.digitRef9 = new Image[9];
-            for (int i = 0; i < 9; i++) hpDigits.Add(n.digitRef9[i] = Add<Image>(Obj("Digit", 0, 0, hp.transform)));
+            n.digitRef9 = hpDigits = new Image[9];
+            for (int i = 0; i < 9; i++) n.digitRef9[i] = Add<Image>(Obj("Digit", 0, 0, hp.transform));
         });
         GameObject mana = Obj("ManaBar", 0, 0, hud.transform);
         manaBar = Add<BarScript>(mana, b => b.myRect = Add<RectTransform>(mana));

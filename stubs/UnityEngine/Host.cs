@@ -3,7 +3,6 @@
 using System;
 using System.Collections.Generic;
 using System.Reflection;
-using System.Runtime.ExceptionServices;
 using UnityEngine.SceneManagement;
 
 namespace UnityEngine
@@ -112,7 +111,7 @@ namespace UnityEngine
             Application.isQuitting = false;
         }
 
-        // Unity calls message methods by name, private ones too.
+        // Unity calls message methods by name, private ones too, and logs what they throw.
         internal static void Send(Component c, string name, object arg = null)
         {
             Type type = c.GetType();
@@ -124,7 +123,7 @@ namespace UnityEngine
             }
             if (m == null) return;
             try { m.Invoke(c, m.GetParameters().Length == 0 ? null : new[] { arg }); }
-            catch (TargetInvocationException e) { ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
+            catch (TargetInvocationException e) { Debug.LogError($"{e.InnerException.GetType().Name} in {type.Name}.{name}: {e.InnerException.Message}"); }
         }
 
         // As Unity's loader does, a null serialised list, array or [Serializable] class gets a new value.
