@@ -6,9 +6,6 @@ using UnityEngine;
 /// </summary>
 public class PhysicsObject : MonoBehaviour
 {
-    public float gravityModifier = 1f;
-    public float minGroundNormalY = .65f;
-
     protected Vector2 targetVelocity;
     protected bool grounded;
     protected Vector2 velocity;
@@ -27,7 +24,7 @@ public class PhysicsObject : MonoBehaviour
 
         if (!grounded)
         {
-            velocity.y += -9.81f * gravityModifier * Time.deltaTime;
+            velocity.y += -9.81f * Time.deltaTime;
         }
         velocity.x = targetVelocity.x;
         rb2d.velocity = velocity;
@@ -44,7 +41,7 @@ public class PhysicsObject : MonoBehaviour
 
     void OnCollisionStay2D(Collision2D col)
     {
-        if (col.contacts[0].normal.y > minGroundNormalY)
+        if (col.contacts[0].normal.y > 0.65f)
         {
             grounded = true;
             if (velocity.y < 0) { velocity.y = 0; }
