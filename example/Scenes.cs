@@ -55,7 +55,7 @@ public static class Scenes
         Add<SelfDestruct>(go, s => s.timer = 1.5f);
     });
 
-    static readonly GameObject goldPf = Host.Prefab("Gold", go =>
+    static readonly GameObject goldPf = Host.Prefab("GoldPickup", go =>
     {
         Box(go, 4, true);
         Add<GoldPickup>(go, g => { g.value = 25; g.alertText = "+25 gold"; g.pickupSfxPf = Sfx("Coin"); g.notificationTxtPf = notificationPf; });

@@ -109,6 +109,12 @@ namespace UnityEngine
             foreach (Component c in components.ToArray()) Host.Send(c, methodName, value);
         }
 
+        public static GameObject Find(string name)
+        {
+            foreach (GameObject go in Host.objects) if (go.name == name && go.activeInHierarchy) return go;
+            return null;
+        }
+
         public static GameObject FindGameObjectWithTag(string tag)
         {
             foreach (GameObject go in Host.objects) if (go.tag == tag && go.activeInHierarchy) return go;
