@@ -45,7 +45,7 @@ namespace UnityEngine
 
         internal static void Step(float dt)
         {
-            foreach (Component c in Host.components.ToArray())
+            foreach (Component c in Host.components)
                 if (c is Rigidbody2D rb && !rb.destroyed && rb.gameObject.activeInHierarchy)
                 {
                     rb.transform.position += (Vector3)(rb.velocity * dt);
@@ -80,9 +80,10 @@ namespace UnityEngine
             foreach ((BoxCollider2D a, BoxCollider2D b) in touching)
                 if (!now.Contains((a, b)) && !a.destroyed && !b.destroyed)
                 {
-                    string message = a.isTrigger || b.isTrigger ? "OnTriggerExit2D" : "OnCollisionExit2D";
-                    a.gameObject.SendMessage(message, message == "OnTriggerExit2D" ? b : Hit(b, Vector2.zero));
-                    b.gameObject.SendMessage(message, message == "OnTriggerExit2D" ? a : Hit(a, Vector2.zero));
+                    bool trigger = a.isTrigger || b.isTrigger;
+                    string message = trigger ? "OnTriggerExit2D" : "OnCollisionExit2D";
+                    a.gameObject.SendMessage(message, trigger ? b : Hit(b, Vector2.zero));
+                    b.gameObject.SendMessage(message, trigger ? a : Hit(a, Vector2.zero));
                 }
             touching = now;
         }
