@@ -57,6 +57,10 @@ public class GameManager : MonoBehaviour
         GameObject go = GameObject.FindGameObjectWithTag("LightManager");
         this.lmRef = go.GetComponent<LightManager>();
     }
+
+    void OnDisable(){
+        SceneManager.sceneLoaded -= OnSceneLoaded;
+    }
     /// <summary>
     /// The lookups run again because each scene brings its own managers. The player is then moved
     /// to the entry spot stored by ExitLevelTrigger.

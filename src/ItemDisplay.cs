@@ -19,10 +19,7 @@ public class ItemDisplay : MonoBehaviour {
         }
     }
     public void Display(ItemEntry item) {
-        foreach (ItemEntry entry in XMLManager.ins.itemDB.list)
-        {
-            itemDB.list.Add(entry);
-        }
+        itemDB.list.Add(item);
     }
 	// Update is called once per frame
 	void Update () {

@@ -83,7 +83,13 @@ namespace UnityEngine
             go.destroyed = true;
             go.transform.parent = null;
             foreach (Transform child in go.transform.children.ToArray()) Remove(child.gameObject);
-            foreach (Component c in go.components) { c.destroyed = true; components.Remove(c); }
+            foreach (Component c in go.components)
+            {
+                // As in Unity, a live behaviour hears OnDisable before it is destroyed.
+                if (c is Behaviour b && b.awoken && Runs(b)) Send(c, "OnDisable");
+                c.destroyed = true;
+                components.Remove(c);
+            }
             objects.Remove(go);
         }
 
