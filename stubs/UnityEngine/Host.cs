@@ -80,16 +80,14 @@ namespace UnityEngine
         static void Remove(GameObject go)
         {
             if (go.destroyed) return;
+            foreach (Transform child in go.transform.children.ToArray()) Remove(child.gameObject);
+            // As in Unity, a live behaviour hears OnDisable before it is destroyed; asked while the
+            // object still hangs in its tree, so an inactive ancestor counts.
+            foreach (Component c in go.components.ToArray())
+                if (c is Behaviour b && b.awoken && Runs(b)) Send(c, "OnDisable");
             go.destroyed = true;
             go.transform.parent = null;
-            foreach (Transform child in go.transform.children.ToArray()) Remove(child.gameObject);
-            foreach (Component c in go.components)
-            {
-                // As in Unity, a live behaviour hears OnDisable before it is destroyed.
-                if (c is Behaviour b && b.awoken && Runs(b)) Send(c, "OnDisable");
-                c.destroyed = true;
-                components.Remove(c);
-            }
+            foreach (Component c in go.components) { c.destroyed = true; components.Remove(c); }
             objects.Remove(go);
         }
 
