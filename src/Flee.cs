@@ -36,13 +36,13 @@ public class Flee : BaseBehaviour
             {
             mNpc_Input.inputMovementDir(new Vector2(0, 0));
             return; }
-        Vector2 awayDir = target.position - mNpc_Input.transform.position;
+        Vector2 toPlayerDir = target.position - mNpc_Input.transform.position;
 
-        awayDir.Normalize();
+        toPlayerDir.Normalize();
         // Negates the direction to the player. The Vector3-to-Vector2 conversion drops z.
-        Vector2 moveDir = new Vector2(-awayDir.x, -awayDir.y);
+        Vector2 moveDir = new Vector2(-toPlayerDir.x, -toPlayerDir.y);
 
-        mNpc_Input.inputMovementDir(moveDir); ;
+        mNpc_Input.inputMovementDir(moveDir);
     }
 
     public override void OnStateExit(Animator animator, AnimatorStateInfo stateInfo, int layerIndex)

@@ -52,7 +52,7 @@ public class RandomDirectionMove : BaseBehaviour
             mNpc_Input.inputMovementDir( rndDir);
         }
         else
-            mNpc_Input.inputMovementDir(rndDir); ;
+            mNpc_Input.inputMovementDir(rndDir);
     }
 
     public override void OnStateExit(Animator animator, AnimatorStateInfo stateInfo, int layerIndex)

@@ -37,13 +37,11 @@ public class Seek : BaseBehaviour
             mNpc_Input.inputMovementDir(new Vector2(0, 0));
             return;
         }
-        // Despite its name, this vector points toward the player and is used unnegated.
-        Vector2 awayDir = target.position - mNpc_Input.transform.position;
+        Vector2 toPlayerDir = target.position - mNpc_Input.transform.position;
 
-        awayDir.Normalize();
-        Vector2 moveDir = new Vector2(awayDir.x, awayDir.y);
+        toPlayerDir.Normalize();
 
-        mNpc_Input.inputMovementDir(moveDir); ;
+        mNpc_Input.inputMovementDir(toPlayerDir);
     }
 
     public override void OnStateExit(Animator animator, AnimatorStateInfo stateInfo, int layerIndex)
