@@ -36,7 +36,7 @@ public class PlayerPlatformerController : PhysicsObject
         }
 
         // Flips only when input points against the current facing.
-        bool flipSprite = (spriteRenderer.flipX ? (move.x > shellRadius) : (move.x < -0.01f));
+        bool flipSprite = (spriteRenderer.flipX ? (move.x > shellRadius) : (move.x < -shellRadius));
         if (flipSprite)
         {
             spriteRenderer.flipX = !spriteRenderer.flipX;
