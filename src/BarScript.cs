@@ -21,7 +21,6 @@ public class BarScript : MonoBehaviour
 		// The bar scales vertically around its pivot. For example, 30 of 60 mana gives 0.5. A
 		// maxMana of 0 makes this division non-finite.
 		currentPercent = currentM / maxM;
-		float tempScale = currentPercent;
-		myRect.localScale = new Vector3(1, tempScale, 1);
+		myRect.localScale = new Vector3(1, currentPercent, 1);
 	}
 }

@@ -4,7 +4,6 @@ public class FixToResolution : MonoBehaviour {
     public RectTransform rect;
 	// Use this for initialization
 	void Start () {
-        RectTransform rt = rect.GetComponent<RectTransform>();
         // Sized once to the screen's pixel size; later resolution changes are not followed.
         rect.sizeDelta = new Vector2(Screen.width, Screen.height );
 	}

@@ -113,7 +113,7 @@ public class MainMenuSelection : MonoBehaviour
 
     public void PlaySfx()
     {
-       GameObject sfx= Instantiate(nextSelectionSfx, this.transform.position, this.transform.rotation);
+       Instantiate(nextSelectionSfx, this.transform.position, this.transform.rotation);
     }
 
 

@@ -23,9 +23,7 @@ public class PlayerInventory : MonoBehaviour {
     /// Returns true only if some gold would remain. With 100 gold, 99 passes and 100 fails.
     /// </summary>
     public bool CanSpend(int amt) {
-        int tempSum = this.gold;
-        tempSum -= amt;
-        if (tempSum <= 0){ return false; }
+        if (this.gold - amt <= 0){ return false; }
         return true;
     }
 

@@ -49,7 +49,7 @@ public class RandomExplosionsEffect : MonoBehaviour
 
         Vector3 newLocation = this.transform.position + rndLocationOffset;
 
-        GameObject explosionGo = Instantiate(explosivePrefabs[rndExplosion], newLocation, this.transform.rotation);
+        Instantiate(explosivePrefabs[rndExplosion], newLocation, this.transform.rotation);
         Debug.Log("Spawn Explosion");
     }
 }
