@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class EnemyGearBoyAI : NPCInput
 {
-    private GameObject myObj;
+    private GameObject playerObj;
 
     public int meleeDamage = 0;
     public float timeLastDamagePlayer = 0;
@@ -24,7 +24,7 @@ public float pushForce=20000f;
     public override void Start()
     {
         base.Start();
-        myObj = GameManager.get().player.gameObject;
+        playerObj = GameManager.get().player.gameObject;
          enemyStats = GetComponent<BaseStatistics>();
     }
 
@@ -46,7 +46,7 @@ public float pushForce=20000f;
         if (GameManager.get().isPaused())
             return;
 
-        Vector3 v3 = (myObj.transform.position - transform.position);
+        Vector3 v3 = (playerObj.transform.position - transform.position);
         float dist = v3.magnitude;
         _AiSm.SetFloat("RangeToObj", dist);
         // Grows without limit until an attack resets it to zero.
@@ -137,7 +137,7 @@ public float pushForce=20000f;
     {
         // v3 is not normalized, so the impulse scales with distance. At 2 units apart the player
         // receives 4 × pushForce.
-        Vector3 v3 = (myObj.transform.position - transform.position);
+        Vector3 v3 = (playerObj.transform.position - transform.position);
         Rigidbody2D pb = GameManager.get().player.gameObject.GetComponent<Rigidbody2D>();
 
         rb.AddForce(v3 * -pushForce,ForceMode2D.Impulse);

@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class EnemyMeleeAI : NPCInput
 {
-    private GameObject myObj;
+    private GameObject playerObj;
 
     public int meleeDamage = 0;
     public float timeLastDamagePlayer = 0;
@@ -20,7 +20,7 @@ public class EnemyMeleeAI : NPCInput
     public override void Start()
     {
         base.Start();
-        myObj = GameManager.get().player.gameObject;
+        playerObj = GameManager.get().player.gameObject;
         enemyStats = GetComponent<BaseStatistics>();
     }
 
@@ -42,7 +42,7 @@ public class EnemyMeleeAI : NPCInput
         if (GameManager.get().isPaused())
             return;
 
-        Vector3 v3 = (myObj.transform.position - transform.position);
+        Vector3 v3 = (playerObj.transform.position - transform.position);
         float dist = v3.magnitude;
         _AiSm.SetFloat("RangeToObj", dist);
         timeLastDamagePlayer += Time.deltaTime;
@@ -93,7 +93,7 @@ public class EnemyMeleeAI : NPCInput
     {
         // Not normalized, so the push grows with distance. The player gets twice the magnitude the
         // enemy gets, in the opposite direction.
-        Vector3 v3 = (myObj.transform.position - transform.position);
+        Vector3 v3 = (playerObj.transform.position - transform.position);
         Rigidbody2D pb = GameManager.get().player.gameObject.GetComponent<Rigidbody2D>();
 
         rb.AddForce(v3 * -pushForce,ForceMode2D.Impulse);
